@@ -1,0 +1,92 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SmartHumanTyper
+{
+    // One class for all form tests: Mono's Windows Forms is not safe for test classes run in parallel.
+    public class DialogTests
+    {
+        [Fact]
+        public void AboutBoxShowsValuesOrFallbacksAndClosesWithOk()
+        {
+            using (var about = new AboutDialog("alice", "专业版", "2027-01-01"))
+            {
+                about.Show();
+                var layout = (TableLayoutPanel)about.Controls[0];
+                Assert.Equal("用户：alice", layout.GetControlFromPosition(0, 2).Text);
+                Assert.Equal("授权：专业版", layout.GetControlFromPosition(0, 3).Text);
+                Assert.Equal("到期：2027-01-01", layout.GetControlFromPosition(0, 4).Text);
+
+                var ok = (Button)layout.GetControlFromPosition(0, 5);
+                ok.PerformClick();
+                Assert.Equal(DialogResult.OK, about.DialogResult);
+            }
+            using (var about = new AboutDialog(null, "", " \t"))
+            {
+                var layout = (TableLayoutPanel)about.Controls[0];
+                Assert.Equal("用户：游客", layout.GetControlFromPosition(0, 2).Text);
+                Assert.Equal("授权：免费版", layout.GetControlFromPosition(0, 3).Text);
+                Assert.Equal("到期：永久", layout.GetControlFromPosition(0, 4).Text);
+            }
+        }
+
+        [Fact]
+        public void LoginTrimsAccountAndKeepsPasswordAsTyped()
+        {
+            using (var dialog = new AccountDialog(null))
+            {
+                dialog.Show();
+                var layout = Page(dialog, 0);
+                layout.GetControlFromPosition(1, 0).Text = "  alice  ";
+                layout.GetControlFromPosition(1, 1).Text = " p w ";
+                ((Button)layout.GetControlFromPosition(1, 4)).PerformClick();
+
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal(AccountActionKind.Login, dialog.ActionKind);
+                Assert.Equal("alice", dialog.Username);
+                Assert.Equal(" p w ", dialog.Password);
+            }
+        }
+
+        [Fact]
+        public void RegisterTrimsFieldsAndGivesBlankOptionalsAsEmpty()
+        {
+            using (var dialog = new AccountDialog(null))
+            {
+                dialog.Show();
+                var layout = Page(dialog, 1);
+                layout.GetControlFromPosition(1, 0).Text = " bob ";
+                layout.GetControlFromPosition(1, 1).Text = " secret ";
+                layout.GetControlFromPosition(1, 2).Text = " bob@example.com ";
+                layout.GetControlFromPosition(1, 3).Text = " 13800000000 ";
+                ((Button)layout.GetControlFromPosition(1, 4)).PerformClick();
+
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal(AccountActionKind.Register, dialog.ActionKind);
+                Assert.Equal("bob", dialog.Username);
+                Assert.Equal(" secret ", dialog.Password);
+                Assert.Equal("bob@example.com", dialog.Email);
+                Assert.Equal("13800000000", dialog.Phone);
+            }
+            using (var dialog = new AccountDialog(null))
+            {
+                dialog.Show();
+                var layout = Page(dialog, 1);
+                layout.GetControlFromPosition(1, 0).Text = "carol";
+                ((Button)layout.GetControlFromPosition(1, 4)).PerformClick();
+
+                Assert.Equal("", dialog.Email);
+                Assert.Equal("", dialog.Phone);
+            }
+        }
+
+        // Selects the tab so that its button can be clicked, and returns the tab's layout.
+        private static TableLayoutPanel Page(AccountDialog dialog, int index)
+        {
+            var tabs = dialog.Controls.OfType<TabControl>().Single();
+            tabs.SelectedIndex = index;
+            return (TableLayoutPanel)tabs.TabPages[index].Controls[0];
+        }
+    }
+}
