@@ -16,7 +16,7 @@ namespace SmartHumanTyper
             MinimizeBox = false;
             MaximizeBox = false;
             Width = 320;
-            Height = 210;
+            Height = 260;
             Padding = new Padding(16);
 
             var layout = new TableLayoutPanel();

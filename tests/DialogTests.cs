@@ -19,6 +19,8 @@ namespace SmartHumanTyper
                 Assert.Equal("到期：2027-01-01", layout.GetControlFromPosition(0, 4).Text);
 
                 var ok = (Button)layout.GetControlFromPosition(0, 5);
+                Assert.Equal(28, ok.Height);
+                Assert.True(ok.Bottom <= layout.ClientSize.Height);
                 ok.PerformClick();
                 Assert.Equal(DialogResult.OK, about.DialogResult);
             }
