@@ -38,11 +38,7 @@ namespace SmartHumanTyper
         {
             using (var dialog = new AccountDialog(null))
             {
-                dialog.Show();
-                var layout = Page(dialog, 0);
-                layout.GetControlFromPosition(1, 0).Text = "  alice  ";
-                layout.GetControlFromPosition(1, 1).Text = " p w ";
-                ((Button)layout.GetControlFromPosition(1, 4)).PerformClick();
+                Send(dialog, 0, "  alice  ", " p w ");
 
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
                 Assert.Equal(AccountActionKind.Login, dialog.ActionKind);
@@ -56,13 +52,7 @@ namespace SmartHumanTyper
         {
             using (var dialog = new AccountDialog(null))
             {
-                dialog.Show();
-                var layout = Page(dialog, 1);
-                layout.GetControlFromPosition(1, 0).Text = " bob ";
-                layout.GetControlFromPosition(1, 1).Text = " secret ";
-                layout.GetControlFromPosition(1, 2).Text = " bob@example.com ";
-                layout.GetControlFromPosition(1, 3).Text = " 13800000000 ";
-                ((Button)layout.GetControlFromPosition(1, 4)).PerformClick();
+                Send(dialog, 1, " bob ", " secret ", " bob@example.com ", " 13800000000 ");
 
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
                 Assert.Equal(AccountActionKind.Register, dialog.ActionKind);
@@ -73,22 +63,26 @@ namespace SmartHumanTyper
             }
             using (var dialog = new AccountDialog(null))
             {
-                dialog.Show();
-                var layout = Page(dialog, 1);
-                layout.GetControlFromPosition(1, 0).Text = "carol";
-                ((Button)layout.GetControlFromPosition(1, 4)).PerformClick();
+                Send(dialog, 1, "carol");
 
                 Assert.Equal("", dialog.Email);
                 Assert.Equal("", dialog.Phone);
             }
         }
 
-        // Selects the tab so that its button can be clicked, and returns the tab's layout.
-        private static TableLayoutPanel Page(AccountDialog dialog, int index)
+        // Shows the dialog, selects the tab so that its button can be clicked, fills the tab's boxes
+        // from the top and clicks the button.
+        private static void Send(AccountDialog dialog, int page, params string[] fields)
         {
+            dialog.Show();
             var tabs = dialog.Controls.OfType<TabControl>().Single();
-            tabs.SelectedIndex = index;
-            return (TableLayoutPanel)tabs.TabPages[index].Controls[0];
+            tabs.SelectedIndex = page;
+            var layout = (TableLayoutPanel)tabs.TabPages[page].Controls[0];
+            for (var row = 0; row < fields.Length; row++)
+            {
+                layout.GetControlFromPosition(1, row).Text = fields[row];
+            }
+            ((Button)layout.GetControlFromPosition(1, 4)).PerformClick();
         }
     }
 }
